@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour; both callbacks are empty.
+/// </summary>
+public class MoveBackground : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void FixedUpdate () {
+	
+	}
+}
