@@ -251,11 +251,11 @@ public class Polix : MonoBehaviour
 		{
 			if(!player.multiplier)
 			{
-				scoreCount++;
+				scoreCount += (int)transform.position.x - scoreChange;
 			}
 			else
 			{
-				scoreCount += 2;
+				scoreCount += 2 * ((int)transform.position.x - scoreChange);
 			}
 		}
 		score = (scoreCount/2) + lightningPoints;

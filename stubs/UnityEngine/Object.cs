@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's object model: objects, components, behaviours and transforms.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -18,6 +19,8 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			return (T)map[original];
 		}
+
+		public static T[] FindObjectsOfType<T>() where T : Object => Engine.objects.SelectMany(o => o.components).OfType<T>().ToArray();
 
 		/// <summary>Removes a game object with its children at the end of the frame.</summary>
 		public static void Destroy(Object obj)

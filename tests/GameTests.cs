@@ -1,0 +1,117 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Runs through the example's game scene.</summary>
+public class GameTests : EngineTest
+{
+	protected static Polix StartGame()
+	{
+		GameScene.Build();
+		Engine.Run(1);
+		return GameObject.FindGameObjectWithTag("Polix").GetComponent<Polix>();
+	}
+
+	protected static void Tap()
+	{
+		Input.Press(KeyCode.Mouse0);
+		Engine.Run(1);
+		Input.Release(KeyCode.Mouse0);
+	}
+
+	static string Digits() => string.Concat(Enumerable.Range(0, 6).Select(i => GameObject.Find("Digit_" + (int)System.Math.Pow(10, 5 - i)).GetComponent<Animator>()).Select(a => "0123456789".First(d => InState(a, d.ToString()))));
+
+	[Fact]
+	public void ARunStartsOnATapThrustsShootsScoresAndHitsTheFloor()
+	{
+		Polix hero = StartGame();
+		Assert.Equal(80, GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().orthographicSize);
+		Assert.Equal(-115.5f, hero.transform.position.x);
+		Engine.Run(5);
+		Assert.False(hero.gameState);
+		Assert.Equal(-115.5f, hero.transform.position.x);
+
+		Tap();
+		Assert.True(hero.gameState);
+		Engine.Run(1);
+		Assert.Null(GameObject.FindGameObjectWithTag("TapToPlay"));
+		Input.Press(KeyCode.Space);
+		Engine.Run(10);
+		Input.Release(KeyCode.Space);
+		Assert.Equal(99.3f, hero.energy, 0.001f);
+		Assert.True(hero.Polix_Velocity.y > 0);
+
+		Input.Press(KeyCode.A);
+		Engine.Run(1);
+		Input.Release(KeyCode.A);
+		Assert.Equal(97.3f, hero.energy, 0.001f);
+		Assert.Equal(GameObject.Find("PolixBulletSpawn").transform.position, GameObject.Find("Bullet(Clone)").transform.position);
+
+		while (hero.health == 100 && Time.frameCount < 1000)
+			Engine.Run(1);
+		Assert.Equal(99, hero.health);
+		Assert.NotNull(GameObject.Find("Spark(Clone)"));
+		Assert.True(hero.transform.position.y >= hero.lowerBoundary - 2);
+		Engine.Run(100);
+		Assert.Equal(120, hero.Polix_Velocity.x);
+		Assert.Equal(((int)hero.transform.position.x + 115) / 2, hero.score);
+		int shown = hero.score;
+		Engine.Run(1);
+		Assert.Equal(shown.ToString("000000"), Digits());
+
+
+		Input.Press(KeyCode.Escape);
+		Engine.Run(1);
+		Assert.Equal("MenuScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void GameOverSavesTheScoreAndBringsInTheButtons()
+	{
+		PlayerPrefs.SetInt("HighScore_1", 5000);
+		PlayerPrefs.SetInt("HighScore_2", 50);
+		PlayerPrefs.SetInt("HighScore_3", 10);
+		Polix hero = StartGame();
+		Tap();
+		Input.Press(KeyCode.Space);
+		Engine.Run(100);
+		GameOverPlayButton play = GameObject.Find("GameOverPlayButton").GetComponent<GameOverPlayButton>();
+		play.GameOverPlay();
+		Assert.Null(Application.loadedLevelName);
+
+		hero.energy = 0;
+		Engine.Run(1);
+		Assert.True(hero.gameover);
+		Assert.Equal(0, hero.health);
+		Engine.Run(150);
+		Assert.True(hero.Polix_Velocity.x > 0);
+		Assert.Equal(0, PlayerPrefs.GetInt("CurrentScore"));
+		Engine.Run(150);
+		Assert.Equal(0, hero.Polix_Velocity.x);
+		Assert.Equal(hero.score, PlayerPrefs.GetInt("CurrentScore"));
+		Assert.Equal(5000, PlayerPrefs.GetInt("HighScore_1"));
+		Assert.Equal(hero.score, PlayerPrefs.GetInt("HighScore_2"));
+		Assert.Equal(50, PlayerPrefs.GetInt("HighScore_3"));
+		Assert.Null(GameObject.Find("HighScoreText(Clone)"));
+		Assert.Equal(-0.5f, GameObject.Find("ScoreBoard").transform.position.y);
+		Assert.True(GameObject.Find("Dim").GetComponent<SpriteRenderer>().color.a > 0);
+		Assert.True(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>().volume < 1);
+
+		GameObject.Find("ScoreBoardBackButton").GetComponent<ScoreBoardBackButton>().GoBackToMenu();
+		Assert.Null(Application.loadedLevelName);
+		play.GameOverPlay();
+		Assert.Equal("PolixGameScene", Application.loadedLevelName);
+		GameObject.Find("GameSceneToMenu").GetComponent<GameSceneToMenu>().Menu();
+		Assert.Equal("MenuScene", Application.loadedLevelName);
+		Assert.Equal(1, PlayerPrefs.GetInt("ShowAd"));
+	}
+
+	[Fact]
+	public void BackButtonLeavesBeforeGameOver()
+	{
+		StartGame();
+		Engine.Run(1);
+		GameObject.Find("ScoreBoardBackButton").GetComponent<ScoreBoardBackButton>().GoBackToMenu();
+		Assert.Equal("MenuScene", Application.loadedLevelName);
+	}
+}
