@@ -27,5 +27,40 @@ public abstract class EngineTest : IDisposable
 		return gameObject;
 	}
 
+	/// <summary>The example's game scene after its first frame.</summary>
+	protected static Polix StartGame()
+	{
+		GameScene.Build();
+		Engine.Run(1);
+		return GameObject.FindGameObjectWithTag("Polix").GetComponent<Polix>();
+	}
+
+	protected static void Tap()
+	{
+		Input.Press(KeyCode.Mouse0);
+		Engine.Run(1);
+		Input.Release(KeyCode.Mouse0);
+	}
+
+	protected static GameObject Spawn(GameObject prefab, float x, float y) => UnityEngine.Object.Instantiate(prefab, new Vector3(x, y), Quaternion.identity);
+
+	/// <summary>A contact as the physics engine delivers it: to both sides.</summary>
+	protected static void Touch(GameObject a, GameObject b, string message = "OnTriggerEnter2D")
+	{
+		a.SendMessage(message, b.GetComponent<Collider2D>());
+		b.SendMessage(message, a.GetComponent<Collider2D>());
+	}
+
+	protected static void Leave(GameObject a, GameObject b) => Touch(a, b, "OnTriggerExit2D");
+
+	/// <summary>Seeds the random numbers so that the next Random.Range(0, max) gives wanted.</summary>
+	protected static void Roll(int wanted, int max)
+	{
+		int seed = 0;
+		while (new System.Random(seed).Next(0, max) != wanted)
+			seed++;
+		UnityEngine.Random.InitState(seed);
+	}
+
 	protected static bool InState(Animator animator, string state) => animator.GetCurrentAnimatorStateInfo(0).IsName(state);
 }

@@ -5,20 +5,6 @@ using Xunit;
 /// <summary>Runs through the example's game scene.</summary>
 public class GameTests : EngineTest
 {
-	protected static Polix StartGame()
-	{
-		GameScene.Build();
-		Engine.Run(1);
-		return GameObject.FindGameObjectWithTag("Polix").GetComponent<Polix>();
-	}
-
-	protected static void Tap()
-	{
-		Input.Press(KeyCode.Mouse0);
-		Engine.Run(1);
-		Input.Release(KeyCode.Mouse0);
-	}
-
 	static string Digits() => string.Concat(Enumerable.Range(0, 6).Select(i => GameObject.Find("Digit_" + (int)System.Math.Pow(10, 5 - i)).GetComponent<Animator>()).Select(a => "0123456789".First(d => InState(a, d.ToString()))));
 
 	[Fact]
