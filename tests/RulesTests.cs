@@ -239,4 +239,109 @@ public class RulesTests : EngineTest
 		Leave(hero.gameObject, parts[3]);
 		Assert.Equal(-58, hero.lowerBoundary);
 	}
+
+	void Near(EnemySpawner enemySpawner, float distance) => hero.transform.position = new Vector3(enemySpawner.transform.position.x - distance, 0);
+
+	[Fact]
+	public void SpawnersSpawnARoundEachTimeTheHeroPasses()
+	{
+		Near(spawner, 880);
+		Engine.Run(1);
+		Assert.Null(GameObject.Find("PosiDrone(Clone)"));
+		Near(spawner, 870);
+		Engine.Run(1);
+		Assert.NotNull(GameObject.Find("PosiDrone(Clone)"));
+		Assert.NotEmpty(Object.FindObjectsOfType<RobotFly>());
+		Assert.Equal(6, Object.FindObjectsOfType<Lightning>().Length);
+		Assert.NotNull(GameObject.Find("DroneCase(Clone)"));
+
+		float x = spawner.transform.position.x;
+		Leave(hero.gameObject, spawner.gameObject);
+		Assert.Equal(1, spawner.GetCount());
+		Assert.Equal(x + 6400, spawner.transform.position.x);
+		Engine.Run(1);
+		Assert.NotNull(GameObject.Find("FlyCase(Clone)"));
+		Near(spawner, 870);
+		Roll(1, 2);
+		Engine.Run(1);
+		Assert.NotNull(GameObject.Find("HighFloor(Clone)"));
+		Assert.Null(GameObject.Find("PodRobot(Clone)"));
+
+		Leave(hero.gameObject, spawner.gameObject);
+		Leave(hero.gameObject, spawner.gameObject);
+		Near(spawner, 870);
+		Roll(1, 2);
+		Engine.Run(1);
+		Assert.NotNull(GameObject.Find("PodRobot(Clone)"));
+		Leave(hero.gameObject, spawner.gameObject);
+		Near(spawner, 870);
+		Roll(0, 2);
+		Engine.Run(1);
+		Assert.True(GameObject.Find("LaserLevel_2(Clone)") != null || GameObject.Find("LaserLevel_3(Clone)") != null);
+	}
+
+	[Fact]
+	public void TheBannersFollowTheRoundCount()
+	{
+		GameObject third = GameObject.Find("BackgroundSegment_3");
+		Animator led = GameObject.Find("LED_Screen").GetComponent<Animator>();
+		foreach ((int rounds, string rank) in new[] { (2, "Meh"), (2, "Pro"), (3, "Legend"), (3, "Hacker") })
+		{
+			for (int i = 0; i < rounds; i++)
+				Leave(hero.gameObject, third);
+			Engine.Run(1);
+			Assert.True(InState(led, rank));
+		}
+		Animator banner = GameObject.Find("DroneFlyBanner").GetComponent<Animator>();
+		Leave(hero.gameObject, GameObject.Find("BackgroundSegment_2"));
+		Engine.Run(1);
+		Assert.True(InState(banner, "Fly"));
+		Leave(hero.gameObject, GameObject.Find("BackgroundSegment_2"));
+		Engine.Run(1);
+		Assert.True(InState(banner, "Drone"));
+	}
+
+	[Fact]
+	public void FortyEightLightningStartAPowerUpThatRunsTwentySeconds()
+	{
+		Animator meter = GameObject.Find("PowerMeter").GetComponent<Animator>();
+		hero.lightningCount = 6;
+		Engine.Run(1);
+		Assert.True(InState(meter, "PowerUp_1"));
+		hero.lightningCount = 47;
+		Engine.Run(1);
+		Assert.True(InState(meter, "PowerUp_7"));
+		Roll(1, 4);
+		hero.lightningCount = 48;
+		Engine.Run(1);
+		Assert.True(board.powerShield);
+		Assert.True(InState(meter, "PowerUp_8"));
+		Assert.True(board.Sound.isPlaying);
+		Assert.Equal(-52, hero.lowerBoundary);
+		Assert.Equal(62, hero.upperBoundary);
+		GameObject shield = GameObject.Find("PowerShield(Clone)");
+		Engine.Run(500);
+		Assert.Equal(hero.transform.position, shield.transform.position);
+
+		hero.lightningCount = 54;
+		Engine.Run(1);
+		Roll(2, 4);
+		hero.lightningCount = 96;
+		Engine.Run(1);
+		Assert.False(board.freezeEnemy);
+		Assert.Equal(20, board.powerUpTime, 0.05f);
+		Engine.Run(990);
+		Assert.True(board.powerShield);
+		board.Sound.Stop();
+		Engine.Run(15);
+		Assert.False(board.powerShield);
+		Assert.Same(board.PowerDownSound, board.Sound.clip);
+		Assert.True(board.Sound.isPlaying);
+		Assert.Equal(-58, hero.lowerBoundary);
+		Assert.Equal(68, hero.upperBoundary);
+		Assert.NotNull(GameObject.Find("PowerShield(Clone)"));
+		Engine.Run(60);
+		Assert.Null(GameObject.Find("PowerShield(Clone)"));
+		Assert.False(board.shieldInBackground);
+	}
 }
