@@ -69,6 +69,7 @@ public class GameTests : EngineTest
 		Engine.Run(1);
 		Assert.True(hero.gameover);
 		Assert.Equal(0, hero.health);
+		Assert.True(InState(GameObject.Find("HealthMeter").GetComponent<Animator>(), "H_Dead"));
 		Engine.Run(150);
 		Assert.True(hero.Polix_Velocity.x > 0);
 		Assert.Equal(0, PlayerPrefs.GetInt("CurrentScore"));
@@ -90,6 +91,41 @@ public class GameTests : EngineTest
 		GameObject.Find("GameSceneToMenu").GetComponent<GameSceneToMenu>().Menu();
 		Assert.Equal("MenuScene", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("ShowAd"));
+	}
+
+	[Fact]
+	public void ThrustersTurnAtFourThousandPointsAndTheTopSpeedRises()
+	{
+		Polix hero = StartGame();
+		Tap();
+		Engine.Run(150);
+		Assert.True(InState(GameObject.Find("BatteryMeter").GetComponent<Animator>(), "B_100"));
+		hero.lightningPoints = 4000;
+		Engine.Run(98);
+		Assert.False(hero.speed);
+		Assert.Equal(120, hero.Polix_Velocity.x);
+		Engine.Run(40);
+		Assert.True(hero.speed);
+		Assert.Equal(180, GameObject.Find("Thrusters").transform.rotation.eulerAngles.z, 0.01f);
+		Assert.Equal(150, hero.Polix_Velocity.x);
+	}
+
+	[Theory]
+	[InlineData(0, 0)]
+	[InlineData(20, 1)]
+	public void TheNewHighScoreBannerShowsOnceAndOnlyOverASavedScore(int saved, int banners)
+	{
+		PlayerPrefs.SetInt("HighScore_1", saved);
+		Polix hero = StartGame();
+		Tap();
+		var shown = new System.Collections.Generic.HashSet<FollowCamera>();
+		for (int frame = 0; frame < 200; frame++)
+		{
+			Engine.Run(1);
+			shown.UnionWith(Object.FindObjectsOfType<FollowCamera>().Where(text => text.name == "HighScoreText(Clone)"));
+		}
+		Assert.True(hero.score > saved);
+		Assert.Equal(banners, shown.Count);
 	}
 
 	[Fact]
