@@ -135,23 +135,30 @@ public static class GameScene
 		exhaust.AddComponent<AudioSource>();
 		exhaust.AddComponent<Follow>();
 
-		GameObject[] segments = Enumerable.Range(1, 3).Select(k => Asset("BackgroundSegment_" + k, "Untagged", Segment, 400)).ToArray();
-		foreach (GameObject segment in segments)
-			Spawners(segment.AddComponent<EnemySpawner>(), blast, smallBlast, smoke, points, points2X, twinkle);
-		Child(segments[0], "ShowcaseSpawnPoint", 300, -10);
-		Showcase showcase = Child(segments[0], "Showcase", 300, -40).AddComponent<Showcase>();
-		showcase.DroneCase = Asset("DroneCase");
-		showcase.DroneCase.AddComponent<ShowcaseBobUpAndDown>();
-		showcase.FlyCase = Asset("FlyCase");
-		showcase.FlyCase.AddComponent<ShowcaseBobUpAndDown>();
-		GameObject banner = Child(segments[1], "DroneFlyBanner", 0, 60);
+		GameObject segment = Asset("BackgroundSegment", "Untagged", Segment, 400);
+		Spawners(segment.AddComponent<EnemySpawner>(), blast, smallBlast, smoke, points, points2X, twinkle);
+		var segments = new Transform[3];
+		for (int k = 0; k < 3; k++)
+		{
+			segments[k] = Spawn(segment, Segment * (k + 0.5f), 0).transform;
+			segments[k].name = "BackgroundSegment_" + (k + 1);
+		}
+		GameObject showcase = Asset("Showcase");
+		Child(showcase, "ShowcaseSpawnPoint", 0, 30);
+		Showcase cases = showcase.AddComponent<Showcase>();
+		cases.DroneCase = Asset("DroneCase");
+		cases.DroneCase.AddComponent<ShowcaseBobUpAndDown>();
+		cases.FlyCase = Asset("FlyCase");
+		cases.FlyCase.AddComponent<ShowcaseBobUpAndDown>();
+		Spawn(showcase, segments[0].position.x + 300, -40).transform.parent = segments[0];
+		GameObject banner = Asset("DroneFlyBanner");
 		banner.AddComponent<Animator>();
 		banner.AddComponent<ChangeAnimation>().bkg = Child(banner, "Glow").AddComponent<SpriteRenderer>();
-		GameObject led = Child(segments[2], "LED_Screen", 593.5f, 60);
+		Spawn(banner, segments[1].position.x, 60).transform.parent = segments[1];
+		GameObject led = Asset("LED_Screen");
 		led.AddComponent<Animator>();
 		led.AddComponent<LED_Screen>();
-		for (int k = 0; k < 3; k++)
-			Spawn(segments[k], Segment * (k + 0.5f), 0);
+		Spawn(led, segments[2].position.x + 593.5f, 60).transform.parent = segments[2];
 	}
 
 	static void Spawners(EnemySpawner spawner, GameObject blast, GameObject smallBlast, GameObject smoke, GameObject points, GameObject points2X, GameObject twinkle)
