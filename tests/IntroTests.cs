@@ -9,7 +9,7 @@ public class IntroTests : EngineTest
 	readonly Animator storyAnimator;
 	readonly GameObject[] bullets;
 	readonly HitBox light, exhaust;
-	readonly GameObject camera, brokenLight;
+	readonly GameObject camera, brokenLight, lightPart;
 
 	public IntroTests()
 	{
@@ -26,8 +26,9 @@ public class IntroTests : EngineTest
 		light.bkg = Make("BlackScreen").AddComponent<SpriteRenderer>();
 		exhaust = HitBoxNamed("HitBox_1", blast);
 		brokenLight = Make("BrokenLight", "BrokenLight", 300, 300);
-		Make("LightPart", "Untagged", 300, 300).transform.parent = brokenLight.transform;
-		brokenLight.transform.GetComponentsInChildren<Transform>()[1].gameObject.AddComponent<PartsFly>();
+		lightPart = Make("LightPart", "Untagged", 300, 300);
+		lightPart.transform.parent = brokenLight.transform;
+		lightPart.AddComponent<PartsFly>();
 		Make("BrokenExhaustParts", "BrokenExhaustParts", 400, 400);
 		bullets = new[] { Make("Bullet_0", "Bullet", -200, 0), Make("Bullet_1", "Bullet", -200, 20) };
 		foreach (GameObject bullet in bullets)
@@ -87,9 +88,9 @@ public class IntroTests : EngineTest
 		Assert.Equal(new Vector3(0, 0), brokenLight.transform.position);
 		Assert.Single(Object.FindObjectsOfType<DestroyBlast>());
 		Assert.NotEqual(0, camera.transform.position.x);
-		Vector3 part = brokenLight.transform.GetComponentsInChildren<Transform>()[1].position;
+		Vector3 part = lightPart.transform.position;
 		Engine.Run(32);
-		Assert.NotEqual(part, brokenLight.transform.GetComponentsInChildren<Transform>()[1].position);
+		Assert.NotEqual(part, lightPart.transform.position);
 		Assert.Equal(2, Object.FindObjectsOfType<DestroyBlast>().Length);
 		Engine.Run(55);
 		Assert.Null(Application.loadedLevelName);
