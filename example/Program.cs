@@ -21,8 +21,8 @@ while (Application.loadedLevelName == null && Time.frameCount < Cap)
 		break;
 	string[] words = (line ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	int frames = 1;
-	if (words.Length > 0 && int.TryParse(words[^1], out frames))
-		words = words[..^1];
+	if (words.Length > 0 && int.TryParse(words[^1], out int count))
+		(frames, words) = (count, words[..^1]);
 	KeyCode[] keys = words.Select(Enum.Parse<KeyCode>).ToArray();
 	foreach (KeyCode key in held.Except(keys))
 		Input.Release(key);
