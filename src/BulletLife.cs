@@ -44,7 +44,7 @@ public class BulletLife : MonoBehaviour {
     private void OnTriggerEnter2D(Collider2D col)
     {
         // Only sloped high floor stops a bullet, with a blast at its position.
-        if (col.gameObject.tag == "HighFloorSlopeUp")
+        if (col.gameObject.tag == "HighFloorUpSlope")
         {
             Blast_Clone = Instantiate(Blast, this.transform.position, Quaternion.identity);
             Destroy(this.gameObject);

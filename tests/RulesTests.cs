@@ -27,6 +27,12 @@ public class RulesTests : EngineTest
 	[Fact]
 	public void ShotsHitDronesFliesAndPods()
 	{
+		GameObject floor = Ahead(spawner.HighFloor);
+		Touch(Ahead(hero.Bullet), floor.GetComponentsInChildren<Transform>()[1].gameObject);
+		Engine.Run(1);
+		Assert.Null(GameObject.Find("Bullet(Clone)"));
+		Assert.NotNull(GameObject.Find("SmallBlast(Clone)"));
+
 		Input.Press(KeyCode.A);
 		Engine.Run(1);
 		Input.Release(KeyCode.A);
