@@ -38,7 +38,7 @@ public class CameraShake : MonoBehaviour
         {
             this.GetComponent<Camera>().orthographicSize = 85.5f;
         }
-        else if (aspect > 1.71)
+        else
         {
             this.GetComponent<Camera>().orthographicSize = 80;
 

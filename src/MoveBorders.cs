@@ -53,7 +53,7 @@ public class MoveBorders : MonoBehaviour {
 				transform.position = pos;
 			}
 		}
-		else if (aspect > 1.71) {
+		else {
 			if (gameObject.tag == "BorderTop") {
 				pos.y = 74.5f;
 				transform.position = pos;

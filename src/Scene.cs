@@ -10,8 +10,7 @@ public class Scene : MonoBehaviour
 	void Start() {
 		aspect = (float)Screen.width / (float)Screen.height;
 		
-		// Picks the camera size from the screen aspect. An aspect between 1.68 and 1.71 matches no
-		// branch and keeps the inspector size.
+		// Picks the camera size from the screen aspect.
 		if(aspect <= 1.35) {
 			GetComponent<Camera>().orthographicSize = 79;
 		}
@@ -24,7 +23,7 @@ public class Scene : MonoBehaviour
 		else if(aspect <= 1.68) {
 			GetComponent<Camera>().orthographicSize = 63;
 		}
-		else if(aspect > 1.71) {
+		else {
 			GetComponent<Camera>().orthographicSize = 60;
 		}
 

@@ -64,7 +64,7 @@ public class Track : MonoBehaviour {
 			else if (aspect <= 1.70) {
 				GetComponent<Camera>().orthographicSize = 85.5f;
 			}
-			else if (aspect > 1.71) {
+			else {
 				GetComponent<Camera>().orthographicSize = 80;
 			}
 			spawnPoint.x = transform.position.x - 115.5f;
@@ -82,7 +82,7 @@ public class Track : MonoBehaviour {
 			else if (aspect <= 1.68) {
 				spawnPoint.x = transform.position.x - 106.5f;
 			}
-			else if (aspect > 1.7) {
+			else {
 				spawnPoint.x = transform.position.x - 115.5f;
 			}
 		}

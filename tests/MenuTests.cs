@@ -48,7 +48,7 @@ public class MenuTests : EngineTest
 	[InlineData(1440, 1000, 71)]
 	[InlineData(1280, 800, 66)]
 	[InlineData(1000, 600, 63)]
-	[InlineData(1700, 1000, 5)]
+	[InlineData(1700, 1000, 60)]
 	[InlineData(1280, 720, 60)]
 	public void LogoCameraFollowsTheAspectBands(int width, int height, float size)
 	{
@@ -133,6 +133,12 @@ public class MenuTests : EngineTest
 		Assert.Equal(44.8f, side1.transform.position.y, 0.01f);
 		Assert.Equal(-23.8f, strip.transform.position.x, 0.01f);
 		Assert.Equal(new Vector3(-98.5f, 3), led.transform.position);
+
+		Screen.SetResolution(1024, 600, true);
+		GameObject wideTop = Make("BorderTop", "BorderTop");
+		wideTop.AddComponent<MoveBorders>();
+		Engine.Run(1);
+		Assert.Equal(74.5f, wideTop.transform.position.y);
 	}
 
 	[Fact]
