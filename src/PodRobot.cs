@@ -92,9 +92,7 @@ public class PodRobot : MonoBehaviour
 			}
 			Destroy(col.gameObject);
 		}
-		// This branch has no health check, so each shield contact awards 200 even when the pod is
-		// already dead.
-		if(col.gameObject.tag == "PowerShield")
+		if(col.gameObject.tag == "PowerShield" && health > 0)
 		{
 			Blast_2_Clone = (GameObject)Instantiate(Blast_2, gameObject.transform.position, Quaternion.identity);
 			Blast_2_Clone = (GameObject)Instantiate(Blast_2, GameObject.Find("PodRobotBlastPoint_1").transform.position, Quaternion.identity);
@@ -115,7 +113,7 @@ public class PodRobot : MonoBehaviour
 	{
 		// Death sequence: blastCount arrives as 1 from the cracked stage, then one blast fires
 		// each 0.2 s (0, 0.2, 0.4), and the pod is destroyed at 0.6 s.
-		if(health <= 0)
+		if(health <= 0 && blastCount > 0)
 		{
 			if(deathTime >= 0.6f)
 			{

@@ -54,7 +54,7 @@ public class ScoreBoardBackButton : MonoBehaviour
 	void FixedUpdate() {
 		// Looked up each step until found, since the player may not exist at Start.
 		if(player == null)
-			player = (Polix)GameObject.FindGameObjectWithTag("Polix").GetComponent(typeof(Polix));
+			player = (Polix)GameObject.FindGameObjectWithTag("Polix")?.GetComponent(typeof(Polix));
 	}
 
 	public void GoBackToMenu() {
