@@ -67,14 +67,14 @@ public class ScoreBoard : MonoBehaviour
 		FullScreenToggle ();
 
 		transform.position = pos;
-		GameObject obj = GameObject.FindGameObjectWithTag ("MainCamera");
-		player = obj.transform;
+		GameObject mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
+		player = mainCamera.transform;
 		offsetx = transform.position.x - player.position.x;
 
 		// A tenth of the distance to the camera per game-over second, added to the velocity each
 		// physics step.
-		scoreAcc.x = 0.1f * ((obj.transform.position.x - transform.position.x) / gameOverTime);
-		scoreAcc.y = 0.1f * ((obj.transform.position.y - transform.position.y) / gameOverTime);
+		scoreAcc.x = 0.1f * ((mainCamera.transform.position.x - transform.position.x) / gameOverTime);
+		scoreAcc.y = 0.1f * ((mainCamera.transform.position.y - transform.position.y) / gameOverTime);
 
 		alpha = 0;
 

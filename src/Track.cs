@@ -88,8 +88,7 @@ public class Track : MonoBehaviour {
 		}
 		spawnPoint.y = 0;
 		Polix = (GameObject)Instantiate (Polix_1, spawnPoint, Quaternion.identity);
-		var go = Polix;
-		player = go.transform;
+		player = Polix.transform;
 		// Stores the camera's lead over the player so following keeps the same gap.
 		offsetx = transform.position.x - Polix.transform.position.x;
 	}

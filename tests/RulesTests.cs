@@ -81,7 +81,7 @@ public class RulesTests : EngineTest
 		Assert.Equal(98, hero.energy);
 		float x = power.transform.position.x;
 		Engine.Run(1);
-		Assert.Equal(210 * 0.02f, power.transform.position.x - x, 0.01f);
+		Assert.Equal(210 * Time.deltaTime, power.transform.position.x - x, 0.01f);
 
 		board.powerBullet = false;
 		Engine.Run(150);
@@ -90,7 +90,7 @@ public class RulesTests : EngineTest
 		GameObject bullet = GameObject.Find("Bullet(Clone)");
 		x = bullet.transform.position.x;
 		Engine.Run(1);
-		Assert.Equal(240 * 0.02f, bullet.transform.position.x - x, 0.01f);
+		Assert.Equal(240 * Time.deltaTime, bullet.transform.position.x - x, 0.01f);
 		Engine.Run(124);
 		Assert.NotNull(GameObject.Find("Bullet(Clone)"));
 		Engine.Run(2);
@@ -236,7 +236,7 @@ public class RulesTests : EngineTest
 		GameObject[] parts = floor.GetComponentsInChildren<Transform>().Select(t => t.gameObject).ToArray();
 		Touch(hero.gameObject, parts[1]);
 		Engine.Run(10);
-		Assert.Equal(-58 + 10 * hero.Polix_Velocity.x * 0.02f / 3, hero.lowerBoundary, 0.5f);
+		Assert.Equal(-58 + 10 * hero.Polix_Velocity.x * Time.deltaTime / 3, hero.lowerBoundary, 0.5f);
 		Touch(hero.gameObject, parts[2]);
 		Assert.Equal(-19, hero.lowerBoundary);
 		Touch(hero.gameObject, parts[3]);
