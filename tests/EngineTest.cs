@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -63,4 +65,7 @@ public abstract class EngineTest : IDisposable
 	}
 
 	protected static bool InState(Animator animator, string state) => animator.GetCurrentAnimatorStateInfo(0).IsName(state);
+
+	/// <summary>The digit that each animator shows, in order.</summary>
+	protected static string Shown(IEnumerable<Animator> digits) => string.Concat(digits.Select(a => "0123456789".First(d => InState(a, d.ToString()))));
 }

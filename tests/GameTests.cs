@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>Runs through the example's game scene.</summary>
 public class GameTests : EngineTest
 {
-	static string Digits() => string.Concat(Enumerable.Range(0, 6).Select(i => GameObject.Find("Digit_" + (int)System.Math.Pow(10, 5 - i)).GetComponent<Animator>()).Select(a => "0123456789".First(d => InState(a, d.ToString()))));
+	static string Digits() => Shown(Enumerable.Range(0, 6).Select(i => GameObject.Find("Digit_" + (int)System.Math.Pow(10, 5 - i)).GetComponent<Animator>()));
 
 	[Fact]
 	public void ARunStartsOnATapThrustsShootsScoresAndHitsTheFloor()

@@ -1,4 +1,3 @@
-using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -259,9 +258,9 @@ public class MenuTests : EngineTest
 		leaderboards.Post();
 		Assert.NotNull(GameObject.Find("LoadingFalse(Clone)"));
 		Engine.Run(1);
-		Assert.Equal("654321", string.Concat(first.Select(a => "0123456789".First(d => InState(a, d.ToString())))));
-		Assert.Equal("120400", string.Concat(second.Select(a => "0123456789".First(d => InState(a, d.ToString())))));
-		Assert.Equal("700000", string.Concat(third.Select(a => "0123456789".First(d => InState(a, d.ToString())))));
+		Assert.Equal("654321", Shown(first));
+		Assert.Equal("120400", Shown(second));
+		Assert.Equal("700000", Shown(third));
 		Assert.True(InState(other[5], "1"));
 		Assert.Equal(4f / 4.5f, GameObject.Find("ScoreBoard_1").transform.localScale.x, 0.001f);
 
